@@ -62,10 +62,8 @@ public class GhostAttck1 : MonoBehaviour
             }
         }
 
-        // With && binding tighter than ||, this branch catches any positive cooldown and an
-        // out-of-range player with an expired cooldown, so the two else branches below only ever
-        // see playerInRange with timeBtwAttacks <= 0.
-        if (playerInRange == false && timeBtwAttacks <= 0 || timeBtwAttacks>0)
+        // Out of range, the ghost patrols whatever its cooldown; in range it dives or flies back.
+        if (playerInRange == false && (timeBtwAttacks <= 0 || timeBtwAttacks>0))
         {
             RotateTowardsTarget();
             transform.position = Vector2.MoveTowards(transform.position, petrolPosition.position, batPetrolingSpeed * Time.deltaTime);

@@ -55,7 +55,7 @@ public class LightSpiderGrabber : MonoBehaviour
 
             // Reset on every frame outside, so each new entry waits the full time again.
             waited = waitingTime;
-            spiderLight.transform.position = Vector2.MoveTowards(spiderLight.transform.position, waitingPoint.position, attackSpeed * Time.deltaTime);
+            spiderLight.transform.position = Vector2.MoveTowards(spiderLight.transform.position, waitingPoint.position, returnSpeed * Time.deltaTime);
         }
     }
 

@@ -65,6 +65,8 @@ public class Movable : MonoBehaviour
     public void BoxNotPulling()
     {
         pushing = false;
+        if (box == null)
+            return;
         box.GetComponent<FixedJoint2D>().enabled = false;
         box.GetComponent<boxpull>().beingPushed = false;
 

@@ -28,10 +28,12 @@ public class Scrached : MonoBehaviour
         if (playerInRange)
         {
             scratches.SetActive(true);
-            Instantiate(dustEffect, impactPoint.transform.position, impactPoint.transform.rotation);
-            // Destroying impactPoint stops more dust spawning, but the next in-range frame reads
-            // the destroyed object.
-            Destroy(impactPoint);
+            // Destroying impactPoint stops more dust spawning.
+            if (impactPoint != null)
+            {
+                Instantiate(dustEffect, impactPoint.transform.position, impactPoint.transform.rotation);
+                Destroy(impactPoint);
+            }
         }
         
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// The third candle of level two's door puzzle.
+/// </summary>
+public class ThirdCandle : Candle
+{
+}
