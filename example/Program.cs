@@ -24,8 +24,11 @@ public static class Program
             if (words.Length == 0)
                 continue;
             if (!Act(words[0], words.Length > 1 ? words[1] : ""))
+            {
                 Console.WriteLine($"unknown word: {line.Trim()}");
-            else if (!Frames(words[0] == "wait" ? float.Parse(words[1], CultureInfo.InvariantCulture) : Host.frameStep))
+                continue;
+            }
+            if (!Frames(words[0] == "wait" ? float.Parse(words[1], CultureInfo.InvariantCulture) : Host.frameStep))
                 return 0;
             Console.WriteLine($"> {line.Trim(),-10} | {Status()}");
             if (Host.quitAsked)

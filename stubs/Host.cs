@@ -65,7 +65,7 @@ namespace UnityEngine
                 s.awoken = true;
                 Call(s, "Awake");
             }
-            foreach (var s in Scripts().Where(s => s.enabled && !s.started))
+            foreach (var s in Scripts().Where(s => s.awoken && s.enabled && !s.started))
             {
                 s.started = true;
                 Call(s, "Start");

@@ -35,8 +35,6 @@ namespace UnityEngine
             float m = d.magnitude;
             return m <= maxDistanceDelta || m == 0f ? target : current + d / m * maxDistanceDelta;
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00})";
     }
 
     public struct Vector3
@@ -71,8 +69,6 @@ namespace UnityEngine
         internal static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         internal N.Vector3 N => new N.Vector3(x, y, z);
         internal static Vector3 From(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
-
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion
@@ -150,7 +146,7 @@ namespace UnityEngine
     // Draws nothing: there is no editor here.
     public static class Gizmos
     {
-        public static Color color { get; set; }
+        public static Color color;
 
         public static void DrawLine(Vector3 from, Vector3 to) { }
     }
