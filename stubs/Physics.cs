@@ -171,10 +171,11 @@ namespace UnityEngine
         {
             var colliders = Colliders();
             var bodies = Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList();
-            foreach (var rb in bodies.OrderBy(rb => rb.GetComponent<FixedJoint2D>() is { enabled: true, connectedBody: not null }))
+            // Joined bodies move last, after the bodies that they follow.
+            foreach (var rb in bodies.OrderBy(rb => Joined(rb.GetComponent<FixedJoint2D>())))
             {
                 var joint = rb.GetComponent<FixedJoint2D>();
-                if (joint != null && joint.enabled && joint.connectedBody != null)
+                if (Joined(joint))
                 {
                     joint.offset ??= rb.transform.position - joint.connectedBody.transform.position;
                     rb.transform.position = joint.connectedBody.transform.position + joint.offset.Value;
@@ -208,6 +209,8 @@ namespace UnityEngine
             foreach (var pair in before.Where(p => !now.Contains(p) && p.Item1 && p.Item2))
                 Send(pair, "Exit");
         }
+
+        static bool Joined(FixedJoint2D joint) => joint != null && joint.enabled && joint.connectedBody != null;
 
         static void PushOut(Rigidbody2D rb, Collider2D own, Collider2D wall)
         {
