@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A coin that hops upward while jumpheight counts down, then flies to the object tagged
-/// Coinreceiver once coinbounceend reaches zero.
+/// A coin that rises at a steady speed once jumpheight has counted down, which also holds it
+/// against gravity, and flies to the object tagged Coinreceiver once coinbounceend reaches zero.
 /// </summary>
 public class CoinTarget : MonoBehaviour
 {

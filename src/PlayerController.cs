@@ -90,10 +90,11 @@ public class PlayerController : MonoBehaviour
 
         if (grounded)
         {
-            // spawnDust is set while airborne, so landing dust spawns only once, on the first
-            // grounded frame.
+            // spawnDust is set while airborne, so the landing sound and dust come only once, on
+            // the first grounded frame.
             if (spawnDust)
             {
+                landingSound.Play();
                 Instantiate(dustEffectOnGrounded, groundChek.position, Quaternion.identity);
                 spawnDust = false;
             }
@@ -102,7 +103,6 @@ public class PlayerController : MonoBehaviour
         }
         else
         {
-            landingSound.Play();
             spawnDust = true;
         }
 
@@ -142,12 +142,11 @@ public class PlayerController : MonoBehaviour
         }
 
         anim.SetBool("BackWard", pushingBack);
+        pushingBack = false;
         if (pushed.pushing)
         {
-            if(rb.velocity.x > 0)
-
-
-                if (rb.velocity.x < 0)
+            // Facing is held while pushing, so moving against it pulls the box backward.
+            if (rb.velocity.x * transform.localScale.x < 0)
 
 
                     pushingBack = true;

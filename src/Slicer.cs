@@ -25,8 +25,10 @@ public class Slicer : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D other)
     {
         
-        // Every collider that enters must have an EnemyHealth component.
-        other.GetComponent<EnemyHealth>().giveDamage(damageToGive);
+        // Only a collider with an EnemyHealth component takes damage.
+        EnemyHealth health = other.GetComponent<EnemyHealth>();
+        if (health != null)
+            health.giveDamage(damageToGive);
 
         if (other.transform.tag == "Enemy")
             Instantiate(bloodeffect, bloodSpot.position, bloodSpot.rotation);

@@ -138,9 +138,11 @@ public class LevelTests : SceneTest
         Run(0.5f);
         Near(1.3f, crate.transform.position.x - p.transform.position.x, 0.001f);
         Assert.True(crate.transform.position.x < 0f);
+        Assert.True(p.GetComponent<Animator>().GetBool("BackWard"));
         level.controls.NonInteracting();
         float x = crate.transform.position.x;
         Run(0.5f);
+        Assert.False(p.GetComponent<Animator>().GetBool("BackWard"));
         Assert.Equal(x, crate.transform.position.x);
         Assert.True(p.transform.position.x < x - 3f);
     }

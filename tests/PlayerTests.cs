@@ -32,6 +32,7 @@ public class PlayerTests : SceneTest
         Run(0.1f);
         p.jump();
         Run(0.2f);
+        Assert.False(p.landingSound.isPlaying);
         p.jump();
         Assert.Equal(8f, rb.velocity.y);
         Run(0.1f);
@@ -40,6 +41,7 @@ public class PlayerTests : SceneTest
         Run(1.5f);
         Near(0.5f, p.transform.position.y, 0.01f);
         Assert.Equal(1, Count("Landing Dust"));
+        Assert.True(p.landingSound.isPlaying);
         p.jump();
         Assert.Equal(8f, rb.velocity.y);
     }
