@@ -4,7 +4,7 @@ using UnityEngine;
 /// Straight-flying bullet whose direction is taken from the first Butler in the scene, not
 /// necessarily the one that fired it.
 /// </summary>
-public class Eyebullet2 : MonoBehaviour
+public class EyeBullet2 : MonoBehaviour
 {
 
     //bullet's speed

@@ -44,7 +44,7 @@ public class FirstLevelInteractableControls : MonoBehaviour
         }
         if (levelFirstPassword.playerInZone)
         {
-            levelFirstPassword.PasswprdPannelActive();
+            levelFirstPassword.PasswordPannelActive();
         }
 
     }

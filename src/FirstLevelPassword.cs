@@ -21,7 +21,7 @@ public class FirstLevelPassword : MonoBehaviour
         // then cleared.
         if (codeTextValue == "2416")
         {
-            correctPass.PasswprdPannelDeactive();
+            correctPass.PasswordPannelDeactive();
             correctPass.GenerateKey();
         }
 
@@ -39,7 +39,7 @@ public class FirstLevelPassword : MonoBehaviour
 
     public void DeactivatePannel()
     {
-        correctPass.PasswprdPannelDeactive();
+        correctPass.PasswordPannelDeactive();
     }
 
 

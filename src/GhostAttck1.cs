@@ -63,7 +63,7 @@ public class GhostAttck1 : MonoBehaviour
         }
 
         // Out of range, the ghost patrols whatever its cooldown; in range it dives or flies back.
-        if (playerInRange == false && (timeBtwAttacks <= 0 || timeBtwAttacks>0))
+        if (playerInRange == false)
         {
             RotateTowardsTarget();
             transform.position = Vector2.MoveTowards(transform.position, petrolPosition.position, batPetrolingSpeed * Time.deltaTime);

@@ -9,12 +9,12 @@ public class PasswordMachine : InteractableZone
     public GameObject passwordPannel;
     public GameObject key;
 
-    public void PasswprdPannelActive()
+    public void PasswordPannelActive()
     {
         passwordPannel.SetActive(true);
     }
 
-    public void PasswprdPannelDeactive()
+    public void PasswordPannelDeactive()
     {
         passwordPannel.SetActive(false);
     }

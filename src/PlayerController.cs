@@ -30,7 +30,7 @@ public class PlayerController : MonoBehaviour
     public GameObject bullet;
 
     public float shotDelay;
-    private float shotDelayounter;
+    private float shotDelayCounter;
 
     public GameObject fireSparkels;
 
@@ -48,7 +48,7 @@ public class PlayerController : MonoBehaviour
 
 
     private int whatIsPlayer;
-    private int furnituerToAvoid;
+    private int furnitureToAvoid;
 
     public GameObject dustEffectOnGrounded;
     public GameObject dustEffectOnWalking;
@@ -69,7 +69,7 @@ public class PlayerController : MonoBehaviour
         pushingBack = false;
 
         whatIsPlayer = LayerMask.NameToLayer("Player");
-        furnituerToAvoid = LayerMask.NameToLayer("Furniture");
+        furnitureToAvoid = LayerMask.NameToLayer("Furniture");
 
 
     }
@@ -147,14 +147,9 @@ public class PlayerController : MonoBehaviour
         {
             // Facing is held while pushing, so moving against it pulls the box backward.
             if (rb.velocity.x * transform.localScale.x < 0)
-
-
-                    pushingBack = true;
-              
-            
-
-            
-           
+            {
+                pushingBack = true;
+            }
         }
 
         
@@ -163,11 +158,11 @@ public class PlayerController : MonoBehaviour
         // when falling.
         if (rb.velocity.y > 0)
         {
-            Physics2D.IgnoreLayerCollision(whatIsPlayer, furnituerToAvoid, true);
+            Physics2D.IgnoreLayerCollision(whatIsPlayer, furnitureToAvoid, true);
         }
         else
         {
-            Physics2D.IgnoreLayerCollision(whatIsPlayer, furnituerToAvoid, false);
+            Physics2D.IgnoreLayerCollision(whatIsPlayer, furnitureToAvoid, false);
         }
 
     }
@@ -222,13 +217,13 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     public void FireStar()
     {
-        shotDelayounter -= Time.deltaTime;
+        shotDelayCounter -= Time.deltaTime;
 
-        if (shotDelayounter <= 0)
+        if (shotDelayCounter <= 0)
         {
             Instantiate(bullet, firePoint.position, firePoint.rotation);
             Instantiate(fireSparkels, firePoint.transform.position, firePoint.transform.rotation);
-            shotDelayounter = shotDelay;
+            shotDelayCounter = shotDelay;
         }
     }
 
@@ -267,7 +262,7 @@ public class PlayerController : MonoBehaviour
         anim.SetBool("BackWard", false);
         flipOnPointer = false;
         // Zeroing the counter lets the next aim fire right away.
-        shotDelayounter = 0f;
+        shotDelayCounter = 0f;
     }
 
 

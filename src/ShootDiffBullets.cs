@@ -8,7 +8,7 @@ public class ShootDiffBullets : MonoBehaviour
     public bool shooting;
 
     public float shotDelay;
-    private float shotDelayounter;
+    private float shotDelayCounter;
 
     public Transform firePoint;
     public GameObject bullet;
@@ -29,14 +29,14 @@ public class ShootDiffBullets : MonoBehaviour
     void Update()
     {
         // The counter keeps dropping while idle, so the first shot after a pause fires right away.
-        shotDelayounter -= Time.deltaTime;
+        shotDelayCounter -= Time.deltaTime;
         if (shooting && revolver.activeSelf == true)
         {
-            if (shotDelayounter <= 0)
+            if (shotDelayCounter <= 0)
             {
                 Instantiate(bullet, firePoint.position, firePoint.rotation);
                 Instantiate(fireSparkels, firePoint.transform.position, firePoint.transform.rotation);
-                shotDelayounter = shotDelay;
+                shotDelayCounter = shotDelay;
             }
         }
 
@@ -44,11 +44,11 @@ public class ShootDiffBullets : MonoBehaviour
         // water shot.
         if (shooting && waterGun.activeSelf == true)
         {
-            if (shotDelayounter <= 0)
+            if (shotDelayCounter <= 0)
             {
                 Instantiate(waterBullet, waterBulletPoint.position, waterBulletPoint.rotation);
                 Instantiate(waterSparkels, waterBulletPoint.transform.position, waterBulletPoint.transform.rotation);
-                shotDelayounter = shotDelay;
+                shotDelayCounter = shotDelay;
             }
         }
     }

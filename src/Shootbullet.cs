@@ -11,14 +11,14 @@ public class Shootbullet : MonoBehaviour
     public GameObject bullet;
 
     public float shotDelay;
-    private float shotDelayounter;
+    private float shotDelayCounter;
 
     public GameObject fireSparkels;
 
     // Start is called before the first frame update
     void Start()
     {
-        shotDelayounter -= Time.deltaTime;
+        shotDelayCounter -= Time.deltaTime;
     }
 
     // Update is called once per frame
@@ -29,14 +29,14 @@ public class Shootbullet : MonoBehaviour
 
     public void FireStar()
     {
-        shotDelayounter -= Time.deltaTime;
+        shotDelayCounter -= Time.deltaTime;
 
-        if (shotDelayounter <= 0)
+        if (shotDelayCounter <= 0)
         {
             Instantiate(bullet, firePoint.position, firePoint.rotation);
             Instantiate(fireSparkels, firePoint.transform.position, firePoint.transform.rotation);
-            shotDelayounter = shotDelay;
-            shotDelayounter -= Time.deltaTime;
+            shotDelayCounter = shotDelay;
+            shotDelayCounter -= Time.deltaTime;
         }
 
 

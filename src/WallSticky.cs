@@ -54,7 +54,7 @@ public class WallSticky : MonoBehaviour
     //---------------------------------Seperate Functions---------------------------------
     private void RotateTowardsCowboy()
     {
-        Vector2 direction = (Vector2)(cowBoyPlayer.position - transform.position);
+        Vector2 direction = cowBoyPlayer.position - transform.position;
         // Measured from the +x axis, so the sprite's firing side must point along its local +x.
         float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
         Quaternion targetRotation = Quaternion.AngleAxis(angle, Vector3.forward);

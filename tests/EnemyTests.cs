@@ -1,4 +1,4 @@
-// J4 fight; J5 enemies and hazards.
+// Fighting; enemies and hazards.
 using System;
 using UnityEngine;
 using Xunit;
@@ -92,7 +92,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void Butler_Patrols_ShootsEyebullet2AtRange_AndHandAttacksClose()
+    public void Butler_Patrols_ShootsEyeBullet2AtRange_AndHandAttacksClose()
     {
         var level = LevelOne();
         var butler = Make("Butler", 4f, 0.5f, layer: "Enemy").Box(0.8f, 1f);
@@ -105,7 +105,7 @@ public class EnemyTests : SceneTest
             x.shootdis = 8f;
             x.dashAttack = 3f;
             x.closeToAttack = 1f;
-            x.eyebullet = Shot<Eyebullet2>("Eye Shot", e => { e.speed = 5f; e.impactEffect = Effect("Impact"); e.damageToGive = 1; });
+            x.eyebullet = Shot<EyeBullet2>("Eye Shot", e => { e.speed = 5f; e.impactEffect = Effect("Impact"); e.damageToGive = 1; });
             x.shootTime = 0.5f;
             x.firePoint = butler.transform;
             x.whatIsPlayer = Mask("Player");

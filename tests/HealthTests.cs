@@ -1,4 +1,4 @@
-// J6 health, death, respawn; J7 lives, game over; J8 score, coins.
+// Health, death and respawn; lives and game over; score and coins.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;

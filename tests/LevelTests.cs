@@ -1,4 +1,4 @@
-// J9 level one; J10 level two.
+// Level one; level two.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// J11 menus; J12 level select; J13 camera; J14 props and effects.
+// Menus; level select; camera; props and effects.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J1 run, jump, ride; J2 aim; J3 shoot, change guns.
+// Running, jumping and riding; aiming; shooting and changing guns.
 using UnityEngine;
 using Xunit;
 using static Scenes;
